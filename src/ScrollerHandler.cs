@@ -58,11 +58,13 @@ public class ScrollerHandler : MonoBehaviour
         unlockedLevels = PlayerPrefs.GetInt("Unlocked");//nacte hodnotu zamceni levelu prvni 1, druhyy 2 atd
 
         isSelected = true;
+
+        CheckLockedLevels();
     }
 
     /// <summary>
     /// Shows the lock on every button past the unlocked count. Example: unlockedLevels 2 with 5
-    /// locks activates locks[3] and locks[4]. Start does not call this.
+    /// locks activates locks[3] and locks[4].
     /// </summary>
     private void CheckLockedLevels()
     {
@@ -270,11 +272,11 @@ public class ScrollerHandler : MonoBehaviour
         }
 
 
-        // Unlike the other blocks, this one never sets interactable for btn[6].
         if (Vector3.Distance(btn[6].transform.position, centre.gameObject.transform.position) < 150)
         {
             btn[6].GetComponent<Animator>().SetBool("Up", true);
             btn[6].GetComponent<Animator>().SetBool("Down", false);
+            btn[6].interactable = true;
 
             locks[6].GetComponent<Animator>().SetBool("Up", true);
             locks[6].GetComponent<Animator>().SetBool("Down", false);

@@ -1,0 +1,6 @@
+public enum UHAdUnitType
+{
+    Banner,
+    Interstitial,
+    RewardedVideo
+}
