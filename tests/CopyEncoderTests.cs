@@ -52,10 +52,12 @@ public class CopyEncoderTests
     public void BlockIsCappedToTheRoomLeft()
     {
         OutputBuffer buffer = new OutputBuffer(new byte[20]);
+        // Six bits left pending by an earlier block take a byte of the room once flushed.
+        buffer.WriteBits(6, 0u);
         DeflateInput input = new DeflateInput { Buffer = new byte[100], Count = 100 };
         new CopyEncoder().GetBlock(input, buffer, false);
         Assert.Equal(20, buffer.BytesWritten);
-        Assert.Equal(85, input.Count);
+        Assert.Equal(86, input.Count);
     }
 
     [Fact]
