@@ -45,8 +45,7 @@ public class ScrollerHandler : MonoBehaviour
     {
         Time.timeScale = 1;
 
-        int btnLength = btn.Length;
-        distance = new float[btnLength];
+        distance = new float[btn.Length];
 
         // Overwritten in the first Update by the nearest-button search, so this stored value only
         // matters before that frame.

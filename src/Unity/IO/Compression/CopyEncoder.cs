@@ -60,8 +60,7 @@ namespace Unity.IO.Compression
         {
             output.WriteUInt16(len);
             // NLEN is the one's complement of LEN. Example: LEN 0x0005 gives NLEN 0xFFFA.
-            ushort complementLen = (ushort)~len;
-            output.WriteUInt16(complementLen);
+            output.WriteUInt16((ushort)~len);
         }
     }
 }
