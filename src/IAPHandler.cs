@@ -3,11 +3,11 @@ using UnityEngine.UI;
 
 public class IAPHandler : MonoBehaviour
 {
-    public void Success(Sdkbox.Product m_product)
+    public void Success(Sdkbox.Product product)
     {
-        Debug.Log("Purchase Successful:" + m_product.name);
+        Debug.Log("Purchase Successful:" + product.name);
 
-        switch (m_product.name)
+        switch (product.name)
         {
             case "RemoveAds":
                 RemoveAds();
